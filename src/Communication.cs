@@ -36,15 +36,15 @@ namespace M63 {
 			if(resp.Split('\n').Count() != 15) {
 				IsOpponent = true;
 				var oppPosString = resp.Split('\n')[13].Split(' ');
-				// The server sends row before column, one-based; both are swapped and shifted to
-				// zero-based Map indices.
-				Opponent = new Person(int.Parse(oppPosString[1])-1, int.Parse(oppPosString[0])-1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
+				// The server sends row before column, one-based; both are shifted to zero-based Map
+				// indices.
+				Opponent = new Person(int.Parse(oppPosString[0])-1, int.Parse(oppPosString[1])-1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
 			}
 			else {
 				IsOpponent = false;
 			}
 			var myPosString = resp.Split('\n')[12].Split(' ');
-			Me = new Person(int.Parse(myPosString[1]) - 1, int.Parse(myPosString[0]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));
+			Me = new Person(int.Parse(myPosString[0]) - 1, int.Parse(myPosString[1]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));
 		}
 		 
 		public void Go(string move) {
@@ -114,13 +114,13 @@ namespace M63 {
 			if (resp.Split('\n').Count() != 15) {
 				IsOpponent = true;
 				var oppPosString = resp.Split('\n')[13].Split(' ');
-				Opponent = new Person(int.Parse(oppPosString[1]) - 1, int.Parse(oppPosString[0]) - 1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
+				Opponent = new Person(int.Parse(oppPosString[0]) - 1, int.Parse(oppPosString[1]) - 1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
 			}
 			else {
 				IsOpponent = false;
 			}
 			var myPosString = resp.Split('\n')[12].Split(' ');
-			Me = new Person(int.Parse(myPosString[1]) - 1, int.Parse(myPosString[0]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));
+			Me = new Person(int.Parse(myPosString[0]) - 1, int.Parse(myPosString[1]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));
 		}
 	}
 }
