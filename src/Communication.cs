@@ -14,7 +14,7 @@ namespace M63 {
 		public int Id;
 		public string[,] Map;
 		public int Moves;
-		public bool IsOpponent;
+		public bool HasOpponent;
 		public Person Me;
 		public Person Opponent;
 		public Communication(String ip) {
@@ -34,14 +34,14 @@ namespace M63 {
 			}
 			// A reply of exactly fifteen lines means no opponent line is present.
 			if(resp.Split('\n').Count() != 15) {
-				IsOpponent = true;
+				HasOpponent = true;
 				var oppPosString = resp.Split('\n')[13].Split(' ');
 				// The server sends row before column, one-based; both are shifted to zero-based Map
 				// indices.
 				Opponent = new Person(int.Parse(oppPosString[0])-1, int.Parse(oppPosString[1])-1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
 			}
 			else {
-				IsOpponent = false;
+				HasOpponent = false;
 			}
 			var myPosString = resp.Split('\n')[12].Split(' ');
 			Me = new Person(int.Parse(myPosString[0]) - 1, int.Parse(myPosString[1]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));
@@ -71,7 +71,7 @@ namespace M63 {
 			// Only moves passing the local wall and edge check reach the server.
 			var resp = client.DownloadString("http://" + address + "/tah?id=" + Id +"&pohyb=" + move);
 			if (resp.Contains("Konec")) {
-				if (!IsOpponent) {
+				if (!HasOpponent) {
 					MessageBox.Show(string.Format("Konec hry! Získali jste {0} bodů.", int.Parse(resp.Split(':')[1])));
 				} else {
 					// With an opponent, the text after the first colon holds two space-separated
@@ -112,12 +112,12 @@ namespace M63 {
 				}
 			}
 			if (resp.Split('\n').Count() != 15) {
-				IsOpponent = true;
+				HasOpponent = true;
 				var oppPosString = resp.Split('\n')[13].Split(' ');
 				Opponent = new Person(int.Parse(oppPosString[0]) - 1, int.Parse(oppPosString[1]) - 1, int.Parse(oppPosString[2]), int.Parse(oppPosString[3]));
 			}
 			else {
-				IsOpponent = false;
+				HasOpponent = false;
 			}
 			var myPosString = resp.Split('\n')[12].Split(' ');
 			Me = new Person(int.Parse(myPosString[0]) - 1, int.Parse(myPosString[1]) - 1, int.Parse(myPosString[2]), int.Parse(myPosString[3]));

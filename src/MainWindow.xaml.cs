@@ -73,7 +73,7 @@ namespace M63 {
 				weight.Content = "Váha: " + comm.Me.Value;
 				totalWeight.Content = "Celkem: " + comm.Me.TotalValue;
 			}
-			if (comm.IsOpponent) {
+			if (comm.HasOpponent) {
 				weightOp.Content = "Váha soupeře: " + comm.Opponent.Value;
 				totalWeightOp.Content = "Soupeř celkem: " + comm.Opponent.TotalValue;
 			}
@@ -84,7 +84,7 @@ namespace M63 {
 				for (int y = 0; y < 10; y++) {
 					var cell = comm.Map[x, y];
 					if (comm.Me != null && comm.Me.X == x && comm.Me.Y == y) cell = "JA";
-					else if (comm.Me != null && comm.IsOpponent && comm.Opponent.X == x && comm.Opponent.Y == y) cell = "SO";
+					else if (comm.Me != null && comm.HasOpponent && comm.Opponent.X == x && comm.Opponent.Y == y) cell = "SO";
 					context[x].Add(cell);
 					board.Children.Add(new Label { Content = cell });
 				}

@@ -28,7 +28,7 @@ namespace M63.Tests {
 			Assert.Equal(" 5", comm.Map[0, 3]);
 			Assert.Equal(0, comm.Me.X);
 			Assert.Equal(1, comm.Me.Y);
-			Assert.False(comm.IsOpponent);
+			Assert.False(comm.HasOpponent);
 		}
 
 		[Fact]
@@ -36,7 +36,7 @@ namespace M63.Tests {
 			var address = StartServer(2);
 			var first = new Communication(address);
 			var second = new Communication(address);
-			Assert.True(second.IsOpponent);
+			Assert.True(second.HasOpponent);
 			Assert.Equal(first.Me.X, second.Opponent.X);
 			Assert.Equal(first.Me.Y, second.Opponent.Y);
 		}
